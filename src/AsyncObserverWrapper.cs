@@ -31,9 +31,9 @@ namespace EvteTo.UEM.Messaging
             {
                 // Blocking here holds the pushing thread until the async handler finishes, so
                 // messages are delivered in order, one at a time.
-                System.Threading.Tasks.Task.Run(() => inner.OnCompletedAsync(this.token), this.token).GetAwaiter().GetResult();
+                Task.Run(() => this.inner.OnCompletedAsync(this.token), this.token).GetAwaiter().GetResult();
             }
-            catch (System.OperationCanceledException) { /* ignored */ }
+            catch (OperationCanceledException) { /* ignored */ }
 
         }
 
@@ -47,9 +47,9 @@ namespace EvteTo.UEM.Messaging
             {
                 // The error passes to the inner observer as is; only OperationCanceledException is
                 // swallowed, anything thrown by the handler reaches the caller.
-                System.Threading.Tasks.Task.Run(() => inner.OnErrorAsync(error, this.token), this.token).GetAwaiter().GetResult();
+                Task.Run(() => this.inner.OnErrorAsync(error, this.token), this.token).GetAwaiter().GetResult();
             }
-            catch (System.OperationCanceledException) { /* ignored */ }
+            catch (OperationCanceledException) { /* ignored */ }
         }
 
         void IObserver<T>.OnNext(T value)
@@ -62,9 +62,9 @@ namespace EvteTo.UEM.Messaging
             {
                 // Passing the token to Task.Run lets a cancellation that arrives before the task
                 // starts skip the handler entirely.
-                System.Threading.Tasks.Task.Run(() => this.inner.OnNextAsync(value, this.token), this.token).GetAwaiter().GetResult();
+                Task.Run(() => this.inner.OnNextAsync(value, this.token), this.token).GetAwaiter().GetResult();
             }
-            catch (System.OperationCanceledException) { /* ignored */ }
+            catch (OperationCanceledException) { /* ignored */ }
         }
 
         /// <summary>
